@@ -11,10 +11,11 @@ namespace Launcher.Tests
     {
         static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
         static readonly string Log = Path.Combine(Dir, "Log.txt");
+        static readonly string Exe = Path.Combine(Dir, "Launcher.exe");
 
-        static Process Start(string file, string display)
+        static Process Start(string file, string arguments, string display)
         {
-            var info = new ProcessStartInfo(file, file == "mono" ? Path.Combine(Dir, "Launcher.exe") : "600");
+            var info = new ProcessStartInfo(file, arguments);
             info.UseShellExecute = false;
             info.EnvironmentVariables["DISPLAY"] = display;
             return Process.Start(info);
@@ -25,13 +26,13 @@ namespace Launcher.Tests
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(dir);
             File.Copy("/bin/sleep", Path.Combine(dir, name));
-            return Start(Path.Combine(dir, name), "");
+            return Start(Path.Combine(dir, name), "600", "");
         }
 
         static string RunUntilExit()
         {
             File.Delete(Log);
-            Process launcher = Start("mono", "");
+            Process launcher = Start("mono", Exe, "");
             Assert.True(launcher.WaitForExit(60000));
             return File.ReadAllText(Log);
         }
@@ -40,7 +41,7 @@ namespace Launcher.Tests
         public void StartWritesEntryAndKeepsWindowOpen()
         {
             File.Delete(Log);
-            Process launcher = Start("mono", Environment.GetEnvironmentVariable("DISPLAY"));
+            Process launcher = Start("mono", Exe, Environment.GetEnvironmentVariable("DISPLAY"));
             try
             {
                 for (int i = 0; i < 600 && !File.Exists(Log); i++)
@@ -84,6 +85,7 @@ namespace Launcher.Tests
                     {
                         p.Kill();
                     }
+                    Directory.Delete(Path.GetDirectoryName(p.StartInfo.FileName), true);
                 }
             }
         }
