@@ -11,7 +11,6 @@ namespace Launcher
         /// <summary>
         /// 应用程序的主入口点。
         /// </summary>
-        // start
         [STAThread]
         static void Main(string[] args)
         {
