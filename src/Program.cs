@@ -18,7 +18,7 @@ namespace Launcher
             {
                 // Runs first, so any other copy of this program is ended before the log and the
                 // main window start.
-                killAllProcesses(System.Diagnostics.Process.GetCurrentProcess());
+                killAllProcesses(Process.GetCurrentProcess());
 
                 GlobalMemory.AppStartFile = Application.ExecutablePath;
                 GlobalMemory.AppData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
@@ -54,7 +54,7 @@ namespace Launcher
                 name = name.Substring(0, name.Length - 7);
             }
 
-            arrayProcess = System.Diagnostics.Process.GetProcesses();
+            arrayProcess = Process.GetProcesses();
             for (int i = 0; i < arrayProcess.Length; i++)
             {
                 Process p = arrayProcess[i];
