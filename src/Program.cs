@@ -37,11 +37,10 @@ namespace Launcher
             }
         }
 
-        static void killAllProcesses(object o)
+        static void killAllProcesses(Process current)
         {
             string name = null;
             Process[] arrayProcess;
-            Process current = (Process)o;
 
             name = current.ProcessName;
             name = name.ToLower();
