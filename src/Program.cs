@@ -18,7 +18,7 @@ namespace Launcher
             {
                 // Runs first, so any other copy of this program is ended before the log and the
                 // main window start.
-                killAllProcesses(Process.GetCurrentProcess());
+                killOtherCopies(Process.GetCurrentProcess());
 
                 GlobalMemory.AppStartFile = Application.ExecutablePath;
                 GlobalMemory.AppData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
@@ -37,7 +37,7 @@ namespace Launcher
             }
         }
 
-        static void killAllProcesses(Process current)
+        static void killOtherCopies(Process current)
         {
             string name = null;
             Process[] arrayProcess;
